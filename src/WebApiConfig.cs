@@ -1,8 +1,8 @@
 using calrilio.dtos;
 using Microsoft.OData.Edm;
 using System.Web.Http;
-using System.Web.OData.Builder;
-using System.Web.OData.Extensions;
+using Microsoft.AspNet.OData.Builder;
+using Microsoft.AspNet.OData.Extensions;
 
 namespace calrilio
 {
@@ -13,6 +13,7 @@ namespace calrilio
             // Web API configuration and services
             // Web API routes
             config.MapHttpAttributeRoutes();
+            config.Select().Expand().Filter().OrderBy().MaxTop(null).Count();
             // The OData endpoints are served under the "calrilio" prefix.
             config.MapODataServiceRoute(
                 routeName: "odata", 

@@ -3,7 +3,7 @@ using calrilio.Models;
 using System.Data.Entity;
 using System.Data.Entity.Infrastructure;
 using System.Web.Http;
-using System.Web.OData;
+using Microsoft.AspNet.OData;
 
 namespace calrilio.Controllers
 {

@@ -1,0 +1,1 @@
+<%@ Application Inherits="calrilio.WebApiApplication" Language="C#" %>
