@@ -8,9 +8,9 @@ namespace calrilio.dtos
     {
         public string Libelle { get; set; }
         /// <summary>
-        /// The listing copies the DateTime DateFin into this offset.
+        /// The listing copies the entry's DateFin; OData serves it as Edm.DateTimeOffset.
         /// </summary>
-        public DateTimeOffset DateFin { get; set; }
+        public DateTime DateFin { get; set; }
         public string NomMaitreOuvrage { get; set; }
         public string Departement { get; set; }
         public string Ville { get; set; }
