@@ -1,3 +1,4 @@
+using System.Linq;
 using System.Net.Http;
 using System.Web.Http;
 using calrilio;
@@ -18,12 +19,12 @@ public class ServiceTests
     public void ServiceDocumentAndMetadataNameTheThreeSets()
     {
         var service = Get("");
-        foreach (var set in new[] { "Notices", "Tenders", "Departements" })
-            Assert.Contains("\"name\":\"" + set + "\"", service);
         var metadata = Get("$metadata");
-        Assert.Contains("<EntitySet Name=\"Tenders\" EntityType=\"calrilio.dtos.TenderDto\" />", metadata);
-        Assert.Contains("<EntitySet Name=\"Notices\" EntityType=\"calrilio.dtos.TenderDto\" />", metadata);
-        Assert.Contains("<EntitySet Name=\"Departements\" EntityType=\"calrilio.dtos.DepartementDto\" />", metadata);
+        foreach (var set in new[] { "Notices TenderDto", "Tenders TenderDto", "Departements DepartementDto" }.Select(s => s.Split(' ')))
+        {
+            Assert.Contains("\"name\":\"" + set[0] + "\"", service);
+            Assert.Contains("<EntitySet Name=\"" + set[0] + "\" EntityType=\"calrilio.dtos." + set[1] + "\" />", metadata);
+        }
     }
 
     [Fact]
