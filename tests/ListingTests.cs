@@ -49,7 +49,7 @@ public class ListingTests
         insert.ExecuteNonQuery();
     }
 
-    // The listed IDs in order, after "@odata.count: " when counted; the status code on failure.
+    // The listed IDs sorted, after "@odata.count: " when counted; the status code on failure.
     static string Ids(string query)
     {
         var response = client.GetAsync("http://localhost/calrilio/" + query).Result;
